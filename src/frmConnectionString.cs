@@ -210,8 +210,9 @@ namespace TorraRa
             // connection test is then skipped.
             if (string.IsNullOrWhiteSpace(this.txtLogin_SPC.Text) && string.IsNullOrWhiteSpace(this.txtPassword_SPC.Text))
             {
-                // Only a row named exactly "SPC" is matched here.
-                excRow = this.ds.ConnectionString.FirstOrDefault(s => s.SPCInstanceName == "SPC");
+                // Both names are matched, as in the login branch above, so a row stored under the
+                // older name is removed too.
+                excRow = this.ds.ConnectionString.FirstOrDefault(s => s.SPCInstanceName == "SPC" || s.SPCInstanceName == @"(local)\SPC");
                 if (excRow != null)
                 {
                     // Delete only marks the row. Nulling excRow keeps the connection test below
