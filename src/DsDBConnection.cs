@@ -82,12 +82,6 @@ namespace TorraRa
             {
                 return new ConnectionStringRow(builder);
             }
-
-            /// <inheritdoc/>
-            protected override System.Type GetRowType()
-            {
-                return typeof(ConnectionStringRow);
-            }
         }
 
         /// <summary>

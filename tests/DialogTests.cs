@@ -228,7 +228,7 @@ namespace SqlCredential.Tests
         }
 
         /// <summary>
-        /// Clicks a button; each message box that it shows is recorded and closed.
+        /// Clicks a button; each message box that it shows (Mono's MessageBoxForm) is recorded and closed.
         /// </summary>
         private void Click(Form form, string button)
         {

@@ -39,7 +39,7 @@ namespace SqlServerStandIn
                     IPEndPoint client = null;
                     byte[] request = udp.Receive(ref client);
                     // CLNT_UCAST_INST: 0x04, the instance name, a 0 byte.
-                    string name = Encoding.ASCII.GetString(request, 1, Math.Max(0, request.Length - 1)).TrimEnd('\0');
+                    string name = Encoding.ASCII.GetString(request, 1, request.Length - 1).TrimEnd('\0');
                     if (request[0] != 0x04 || !ports.TryGetValue(name, out int port))
                     {
                         continue;
