@@ -77,8 +77,7 @@ namespace SqlCredential.Tests
         public void Close_ClosesAndWritesNothing()
         {
             Form form = Open("SPC");
-            Find(form, "txtLogin_SPC").Text = "sa";
-            Find(form, "txtPassword_SPC").Text = "spc-secret";
+            Fill(form, "SPC", "sa", "spc-secret");
 
             this.Click(form, "btnClose");
 
@@ -91,10 +90,8 @@ namespace SqlCredential.Tests
         public void Save_GoodLogins_WritesEncryptedRowsAndOpensThemAgain()
         {
             Form form = Open("SPC", "GST", "SISAUDIT");
-            Find(form, "txtLogin_SPC").Text = "sa";
-            Find(form, "txtPassword_SPC").Text = "spc-secret";
-            Find(form, "txtLogin_SISAUDIT").Text = "audit";
-            Find(form, "txtPassword_SISAUDIT").Text = "audit-secret";
+            Fill(form, "SPC", "sa", "spc-secret");
+            Fill(form, "SISAUDIT", "audit", "audit-secret");
 
             this.Click(form, "btnSave");
 
@@ -133,10 +130,8 @@ namespace SqlCredential.Tests
         public void Save_RefusedLogin_ShowsInstanceAndServerMessageAndWritesNothing()
         {
             Form form = Open("SPC", "GST", "SISAUDIT");
-            Find(form, "txtLogin_SPC").Text = "sa";
-            Find(form, "txtPassword_SPC").Text = "spc-secret";
-            Find(form, "txtLogin_SISGST").Text = "gst";
-            Find(form, "txtPassword_SISGST").Text = "wrong";
+            Fill(form, "SPC", "sa", "spc-secret");
+            Fill(form, "SISGST", "gst", "wrong");
 
             this.Click(form, "btnSave");
 
@@ -153,8 +148,7 @@ namespace SqlCredential.Tests
         {
             WriteFile(("SPC", "sa", GlobalFunction.Encryption("spc-secret")), ("SISGST", "gst", GlobalFunction.Encryption("gst-secret")));
             Form form = Open("SPC", "GST");
-            Find(form, "txtLogin_SISGST").Text = string.Empty;
-            Find(form, "txtPassword_SISGST").Text = string.Empty;
+            Fill(form, "SISGST", string.Empty, string.Empty);
 
             this.Click(form, "btnSave");
 
@@ -173,8 +167,7 @@ namespace SqlCredential.Tests
 
             WriteFile((@"(local)\SPC", "sa", "spc-secret"));
             Form form = Open("SPC");
-            Find(form, "txtLogin_SPC").Text = string.Empty;
-            Find(form, "txtPassword_SPC").Text = string.Empty;
+            Fill(form, "SPC", string.Empty, string.Empty);
             this.Click(form, "btnSave");
 
             Assert.Empty(ReadFile());
@@ -190,6 +183,12 @@ namespace SqlCredential.Tests
         private static Control Find(Form form, string name)
         {
             return form.Controls.Find(name, true).Single();
+        }
+
+        private static void Fill(Form form, string group, string login, string password)
+        {
+            Find(form, "txtLogin_" + group).Text = login;
+            Find(form, "txtPassword_" + group).Text = password;
         }
 
         private static string[] Fields(Form form)
