@@ -215,8 +215,9 @@ namespace TorraRa
                 excRow = this.ds.ConnectionString.FirstOrDefault(s => s.SPCInstanceName == "SPC" || s.SPCInstanceName == @"(local)\SPC");
                 if (excRow != null)
                 {
-                    // Delete only marks the row. Nulling excRow keeps the connection test below
-                    // from running against it.
+                    // Rows read from the file or added here are new to the table, so Delete removes
+                    // the row at once. Nulling excRow keeps the connection test below from running
+                    // against it.
                     excRow.Delete();
                     excRow = null;
                 }
